@@ -298,7 +298,7 @@ namespace Alarm_Key_History_Merge
             ws.Cells[4, 4] = "Alarm Description";
             ws.Cells[4, 5] = "Key Stroke";
             // Only the Key Stroke title is left-aligned.
-            ws.Cells[4, 5].Style.HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
+            ws.Cells[4, 5].HorizontalAlignment = Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignLeft;
 
             //Bold Col Titles
             ws.Cells[4, 1].EntireRow.Font.Bold = true;
