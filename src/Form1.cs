@@ -13,6 +13,7 @@ namespace Alarm_Key_History_Merge
     {
         private string AlarmHistoryPath;
         private string KeyHistoryPath;
+        private string ExcelPath;
         private string unzipped;
         private DateTime current = DateTime.Now;
 
@@ -36,9 +37,10 @@ namespace Alarm_Key_History_Merge
             {
                 try
                 {
-                    // OpenFile only checks that the file can be read; the stream it opens is never
-                    // closed.
-                    if (Zipfile.OpenFile() != null)
+                    // OpenFile only checks that the file can be read; the stream closes at the
+                    // end of the block.
+                    using Stream zipStream = Zipfile.OpenFile();
+                    if (zipStream != null)
                     {
                         ZipFolder.Text = Zipfile.FileName;
                     }
@@ -101,20 +103,17 @@ namespace Alarm_Key_History_Merge
                 //Destination Directory Entered & Excel File Name
                 if (Directory.Exists(DestPath.Text))
                 {
-                    // This appends to the text box itself, so a second click builds on the file
-                    // name from the first run and no longer names an existing folder. The next run
-                    // then falls back to the unzipped folder.
-                    DestPath.Text += "\\" + "AlarmKeyExcel_" + unzippedParsed[l] + ".xlsx";
+                    ExcelPath = DestPath.Text + "\\" + "AlarmKeyExcel_" + unzippedParsed[l] + ".xlsx";
                 }
                 else
                 {
-                    DestPath.Text = unzipped + "\\" + "AlarmKeyExcel_" + unzippedParsed[l] + ".xlsx";
+                    ExcelPath = unzipped + "\\" + "AlarmKeyExcel_" + unzippedParsed[l] + ".xlsx";
                 }
 
-                // The run goes on after this message; SaveAs is still attempted on the same path.
-                if (File.Exists(DestPath.Text))
+                if (File.Exists(ExcelPath))
                 {
                     MessageBox.Show("Excel Already Exists. File Not Saved");
+                    return;
                 }
 
                 AlarmHistoryPath = unzipped + "\\" + "AlarmHistory.txt";
@@ -126,12 +125,13 @@ namespace Alarm_Key_History_Merge
                     try
                     {
                         loading.Text ="Creating Excel.. Please Wait...";
-                        // Cursor.Current is set on the UI thread while the work runs on the same
-                        // thread, so the label text may not repaint until the work is done.
+                        // The work runs on the UI thread, so the label is repainted before it starts.
+                        loading.Refresh();
                         Cursor.Current = Cursors.WaitCursor;
                         AddFilesToExcel();
                         Cursor.Current = Cursors.Default;
-                        loading.Text = "Excel file saved as: " + DestPath.Text;
+                        // Header lines that differ save nothing, so the label names no file then.
+                        loading.Text = File.Exists(ExcelPath) ? "Excel file saved as: " + ExcelPath : "";
                     }
                     catch (Exception p)
                     {
@@ -154,8 +154,8 @@ namespace Alarm_Key_History_Merge
         private void AddFilesToExcel()
         {
             List<Row> list = new List<Row>();
-            StreamReader sr_Key = new StreamReader(KeyHistoryPath);
-            StreamReader sr_Alarm = new StreamReader(AlarmHistoryPath);
+            using StreamReader sr_Key = new StreamReader(KeyHistoryPath);
+            using StreamReader sr_Alarm = new StreamReader(AlarmHistoryPath);
             KeyDictionary dict = new KeyDictionary();
 
      
@@ -271,7 +271,7 @@ namespace Alarm_Key_History_Merge
             }
 
             //Save Excel, and Show
-            wb.SaveAs(DestPath.Text, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+            wb.SaveAs(ExcelPath, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
             // Excel is made visible and left open for the user, so the process is not quit here;
             // the releases only drop this program's references.
@@ -315,7 +315,7 @@ namespace Alarm_Key_History_Merge
                 "- Desination Folder (Optional)\n" +
                 "\nOUTPUT:\n" +
                 "- Unzipped Error folder in same directory as zipped folder\n" +
-                "- Excel sheet (ex. “AlarmHistoryExcel_091317034407”) in unzipped folder\n" +
+                "- Excel sheet (ex. “AlarmKeyExcel_091317034407”) in unzipped folder\n" +
                 "  or Destination folder if specified\n" +
                 "\nPurpose:\n" +
                 "- Excel sheet makes it easier to see what keys cause what alarms", "HELP");

@@ -98,5 +98,60 @@ namespace Alarm_Key_History_Merge.Tests
                 Assert.Equal("ATC FWD, REMOTE", ws.Cell(7, 5).GetString());
             }
         }
+
+        [Fact]
+        public void CreateExcelSavesNothingForAMissingZipMissingFilesDifferingHeadersOrAMalformedLine()
+        {
+            string good = Header + "108\tSERVO OVERLOAD\t2017/09/13 03:44:07\r\n";
+            string[] zips =
+            {
+                Path.Combine(dir, "Error_1.zip"),
+                Zip("2", "Other.txt", good),
+                Zip("3", good, "SERIAL NUMBER: 7654321\r\nSOFTWARE VERSION: 100.17.000.1000\r\n"),
+                Zip("4", Header + "1\tK\t83\r\n", good)
+            };
+
+            foreach (string zip in zips)
+            {
+                Assert.DoesNotContain("saved as", CreateExcel(zip));
+            }
+            Assert.Empty(Directory.GetFiles(dir, "*.xlsx", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void DestinationFolderServesEveryRunAndAnExistingWorkbookStays()
+        {
+            string dest = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
+            Find("DestPath").Text = dest;
+            string first = Zip("1", Header, Header);
+
+            CreateExcel(first);
+            CreateExcel(Zip("2", Header, Header));
+
+            string firstSaved = Path.Combine(dest, "AlarmKeyExcel_1.xlsx");
+            Assert.True(File.Exists(Path.Combine(dest, "AlarmKeyExcel_2.xlsx")));
+            File.SetLastWriteTime(firstSaved, new DateTime(2000, 1, 1));
+            CreateExcel(first);
+            Assert.Equal(new DateTime(2000, 1, 1), File.GetLastWriteTime(firstSaved));
+        }
+
+        [Fact]
+        public void CreateExcelIsEnabledOnlyWhileTheZipBoxHoldsText()
+        {
+            Find("ZipFolder").Text = "x";
+            Assert.True(Find("CreateExcel").Enabled);
+            Find("ZipFolder").Text = "";
+            Assert.False(Find("CreateExcel").Enabled);
+        }
+
+        [Fact]
+        public void KeyDictionaryNamesKeysByMachineAndKeepsUnknownCodes()
+        {
+            KeyDictionary dict = new KeyDictionary();
+
+            Assert.Equal("ATC FWD", dict.getKey("83", true));
+            Assert.Equal("TURRET FWD", dict.getKey("83", false));
+            Assert.Equal("999", dict.getKey("999", false));
+        }
     }
 }
