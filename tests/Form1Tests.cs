@@ -44,7 +44,7 @@ namespace Alarm_Key_History_Merge.Tests
             return path;
         }
 
-        private string Zip(string digits, string keyText, string alarmText)
+        private string HistoryZip(string digits, string keyText, string alarmText)
         {
             return Zip(digits, "KeyHistory.txt", keyText, "AlarmHistory.txt", alarmText);
         }
@@ -75,7 +75,7 @@ namespace Alarm_Key_History_Merge.Tests
         [Fact]
         public void CreateExcelMergesKeysAndAlarmsByTime()
         {
-            string zip = Zip("091317034407",
+            string zip = HistoryZip("091317034407",
                 Header + "1\tK\t83\t0\tREMOTE\t2017/09/13 03:44:09\r\n1\tK\t1\t0\tNO_SOURCE_SPECIFIED\t2017/09/13 03:44:05\r\n",
                 Header + "108\tSERVO OVERLOAD\t2017/09/13 03:44:07\r\n");
 
@@ -107,8 +107,8 @@ namespace Alarm_Key_History_Merge.Tests
             {
                 Path.Combine(dir, "Error_1.zip"),
                 Zip("2", "Other.txt", good),
-                Zip("3", good, "SERIAL NUMBER: 7654321\r\nSOFTWARE VERSION: 100.17.000.1000\r\n"),
-                Zip("4", Header + "1\tK\t83\r\n", good)
+                HistoryZip("3", good, "SERIAL NUMBER: 7654321\r\nSOFTWARE VERSION: 100.17.000.1000\r\n"),
+                HistoryZip("4", Header + "1\tK\t83\r\n", good)
             };
 
             foreach (string zip in zips)
@@ -123,10 +123,10 @@ namespace Alarm_Key_History_Merge.Tests
         {
             string dest = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
             Find("DestPath").Text = dest;
-            string first = Zip("1", Header, Header);
+            string first = HistoryZip("1", Header, Header);
 
             CreateExcel(first);
-            CreateExcel(Zip("2", Header, Header));
+            CreateExcel(HistoryZip("2", Header, Header));
 
             string firstSaved = Path.Combine(dest, "AlarmKeyExcel_1.xlsx");
             Assert.True(File.Exists(Path.Combine(dest, "AlarmKeyExcel_2.xlsx")));
