@@ -89,9 +89,9 @@ namespace Alarm_Key_History_Merge
                 // The zip path without its extension becomes the extraction folder. Example:
                 // C:\x\Error_091317034407.zip unzips to C:\x\Error_091317034407.
                 unzipped = Path.ChangeExtension(ZipFolder.Text, null);
-                // The text after the last underscore in the full path becomes the file-name
-                // suffix, e.g. "091317034407". With no underscore the whole path is used.
-                string[] unzippedParsed = unzipped.Split('_');
+                // The text after the last underscore in the zip's name becomes the file-name
+                // suffix, e.g. "091317034407". With no underscore the whole name is used.
+                string[] unzippedParsed = Path.GetFileName(unzipped).Split('_');
                 int l = unzippedParsed.Length - 1;
 
                 //unzip
