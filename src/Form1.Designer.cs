@@ -30,12 +30,12 @@ namespace Alarm_Key_History_Merge
         {
             this.label1 = new System.Windows.Forms.Label();
             this.DestPath = new System.Windows.Forms.TextBox();
-            this.DestinationButton = new System.Windows.Forms.Button();
+            this.ZipButton = new System.Windows.Forms.Button();
             this.CreateExcel = new System.Windows.Forms.Button();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.label2 = new System.Windows.Forms.Label();
             this.ZipFolder = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.DestButton = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
             this.Mill = new System.Windows.Forms.RadioButton();
             this.Lathe = new System.Windows.Forms.RadioButton();
@@ -60,15 +60,15 @@ namespace Alarm_Key_History_Merge
             this.DestPath.TabIndex = 5;
             this.DestPath.Text = "Optional Destination Folder";
             // 
-            // DestinationButton
+            // ZipButton
             // 
-            this.DestinationButton.Location = new System.Drawing.Point(263, 94);
-            this.DestinationButton.Name = "DestinationButton";
-            this.DestinationButton.Size = new System.Drawing.Size(75, 23);
-            this.DestinationButton.TabIndex = 6;
-            this.DestinationButton.Text = "Browse";
-            this.DestinationButton.UseVisualStyleBackColor = true;
-            this.DestinationButton.Click += new System.EventHandler(this.ZipButton_Click);
+            this.ZipButton.Location = new System.Drawing.Point(263, 94);
+            this.ZipButton.Name = "ZipButton";
+            this.ZipButton.Size = new System.Drawing.Size(75, 23);
+            this.ZipButton.TabIndex = 6;
+            this.ZipButton.Text = "Browse";
+            this.ZipButton.UseVisualStyleBackColor = true;
+            this.ZipButton.Click += new System.EventHandler(this.ZipButton_Click);
             // 
             // CreateExcel
             // 
@@ -104,15 +104,15 @@ namespace Alarm_Key_History_Merge
             this.ZipFolder.Text = "Ex: Error_111222333444";
             this.ZipFolder.TextChanged += new System.EventHandler(this.ZipFolder_TextChanged);
             // 
-            // button1
+            // DestButton
             // 
-            this.button1.Location = new System.Drawing.Point(262, 131);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 19);
-            this.button1.TabIndex = 10;
-            this.button1.Text = "Browse";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.DestButton_Click);
+            this.DestButton.Location = new System.Drawing.Point(262, 131);
+            this.DestButton.Name = "DestButton";
+            this.DestButton.Size = new System.Drawing.Size(75, 19);
+            this.DestButton.TabIndex = 10;
+            this.DestButton.Text = "Browse";
+            this.DestButton.UseVisualStyleBackColor = true;
+            this.DestButton.Click += new System.EventHandler(this.DestButton_Click);
             // 
             // button2
             // 
@@ -164,11 +164,11 @@ namespace Alarm_Key_History_Merge
             this.Controls.Add(this.Lathe);
             this.Controls.Add(this.Mill);
             this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.DestButton);
             this.Controls.Add(this.ZipFolder);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.CreateExcel);
-            this.Controls.Add(this.DestinationButton);
+            this.Controls.Add(this.ZipButton);
             this.Controls.Add(this.DestPath);
             this.Controls.Add(this.label1);
             this.Name = "Form1";
@@ -182,12 +182,12 @@ namespace Alarm_Key_History_Merge
 
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox DestPath;
-        private System.Windows.Forms.Button DestinationButton;
+        private System.Windows.Forms.Button ZipButton;
         private System.Windows.Forms.Button CreateExcel;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox ZipFolder;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button DestButton;
         private System.Windows.Forms.Button button2;
         private System.Windows.Forms.RadioButton Mill;
         private System.Windows.Forms.RadioButton Lathe;
