@@ -69,13 +69,10 @@ namespace Alarm_Key_History_Merge
             // Starts the folder browser in the zip's folder when the zip path exists.
             if (File.Exists(ZipFolder.Text))
             {
-                string folderLoc = Path.GetDirectoryName(ZipFolder.Text);
-                folderBrowserDialog1.SelectedPath = folderLoc;
+                folderBrowserDialog1.SelectedPath = Path.GetDirectoryName(ZipFolder.Text);
             }
 
-            DialogResult result = folderBrowserDialog1.ShowDialog();
-
-            if (result == DialogResult.OK)
+            if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
                 DestPath.Text = folderBrowserDialog1.SelectedPath;
             }
@@ -341,8 +338,7 @@ namespace Alarm_Key_History_Merge
             // Only the first two space-separated parts are parsed, so anything after the time is
             // ignored. Example: "2017/09/13 03:44:07 x" parses as 13 Sep 2017 03:44:07. Any other
             // layout throws FormatException.
-            DateTime dt = DateTime.ParseExact(dtParsed[0] + ' ' + dtParsed[1], "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
-            this.dateTime = dt;
+            this.dateTime = DateTime.ParseExact(dtParsed[0] + ' ' + dtParsed[1], "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         public void setAlarmNum(string aNum)
